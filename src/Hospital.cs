@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class Hospital : MonoBehaviour
+{
+    private bool ScoreBoolt;
+    
+    private MoveBehaviour MoveBehaviourScript;
+    private GameObject Player;
+    public GameObject Injured;
+    public GameObject hospital, Enemy, DroDes;
+    // Start is called before the first frame update
+    void Start()
+    {
+        GamePlay.manager.gameObject.GetComponent<Ralnetia.OffScreenIndicator>().AddIndicator(transform, 0);
+
+        MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
+        ScoreBoolt = true;
+        hospital.gameObject.SetActive(true);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            if (ScoreBoolt)
+            {
+                GamePlay.Score += 30;
+            }
+            ScoreBoolt = false;
+            MoveBehaviourScript.triggerSoundT();
+            Enemy.gameObject.SetActive(true);
+            DroDes.gameObject.SetActive(true);
+            hospital.gameObject.SetActive(false);
+            Injured.gameObject.SetActive(false);
+            GamePlay.manager.gameObject.GetComponent<Ralnetia.OffScreenIndicator>().RemoveIndicator(transform);
+            Destroy(gameObject, 0);
+            gameObject.GetComponent<bl_MiniMapItem>().HideItem();
+            MoveBehaviourScript.MoneySoundE();
+        }
+    }
+
+}

@@ -1,0 +1,196 @@
+using UnityEngine;
+using UnityEngine.AI;
+
+public class PoliceMan : MonoBehaviour
+{
+
+    public Transform Player;
+    public Animator EnemyAnimator;
+    public NavMeshAgent agent;
+    public Rigidbody EnemyRigdbody;
+    public bool once, Death, follow, IsHit;
+    public int Health;
+    public AudioClip HitSound;
+    public AudioClip DeathSound;
+    public AudioClip DeathSoundF;
+    public AudioClip HitSoundF;
+    public AudioSource HitAudioSource;
+    public bool audiocheck;
+    public GameObject Money;
+    GamePlay GameplayScript;
+     
+    public bool Male, Female;
+    float SqrMag;
+    public GameObject[] AttackCollider;
+
+    // Use this for initialization
+    void Start()
+    {
+
+        GameplayScript = FindObjectOfType<GamePlay>();
+        Player = GameObject.FindGameObjectWithTag("Player").transform;
+        EnemyAnimator = GetComponent<Animator>();
+        agent = GetComponent<NavMeshAgent>();
+        EnemyRigdbody = GetComponent<Rigidbody>();
+        follow = false;
+        IsHit = false;
+        Death = false;
+        audiocheck = true;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+        if (IsHit && !Death)
+        {
+            EnemyAnimator.SetBool("Run", false);
+            EnemyAnimator.SetBool("KickPunch", false);
+
+            EnemyAnimator.SetTrigger("Hit");
+
+            if (once)
+            {
+                once = false;
+            }
+            IsHit = false;
+        }
+        if (Health > 0 && !Death)
+        {
+            agent.SetDestination(Player.position);
+            Vector3 vel = Player.position - transform.position;
+            float sqrMag = vel.sqrMagnitude;
+            if (sqrMag >= 500)
+            {
+               
+                EnemyAnimator.SetBool("Run", false);
+                EnemyAnimator.SetBool("KickPunch", true);
+                agent.speed = 0;
+            }
+            else if (sqrMag > 0.6f && sqrMag < 50)
+            {
+                agent.speed = 5;
+                if (!IsHit &&
+                    (
+                    (FlyBehaviour.SpiderFly && Player.transform.position.y > 9 && Player.transform.position.y < 14)
+                    ||
+                    (!FlyBehaviour.SpiderFly && Player.transform.position.y > 9 && Player.transform.position.y < 14)
+                    ||
+                    (FlyBehaviour.SpiderFly && Player.transform.position.y > 29 && Player.transform.position.y < 32)
+                    ||
+                    (!FlyBehaviour.SpiderFly && Player.transform.position.y > 29 && Player.transform.position.y < 32)
+                    ||
+                    (FlyBehaviour.SpiderFly && Player.transform.position.y > 35 && Player.transform.position.y < 38)
+                     ||
+                    (!FlyBehaviour.SpiderFly && Player.transform.position.y > 35 && Player.transform.position.y < 38))
+                )
+                {
+                    EnemyAnimator.SetBool("Run", true);
+                    EnemyAnimator.SetBool("KickPunch", false);
+                }
+                else
+                {
+                  
+                    agent.speed = 0;
+                    EnemyAnimator.SetBool("Run", false);
+                    EnemyAnimator.SetBool("KickPunch", false);
+                }
+            }
+            else if ((sqrMag <= 5 && FlyBehaviour.SpiderFly) || (sqrMag <= 3 && !FlyBehaviour.SpiderFly))
+            {
+
+               
+                agent.speed = 0;
+                if (!IsHit || (sqrMag > 5 && !FlyBehaviour.SpiderFly && Player.position.y < 1 && sqrMag <= 5))
+                {
+                   
+
+                    transform.LookAt(Player.position);
+                    EnemyAnimator.SetBool("Run", false);
+                    EnemyAnimator.SetBool("KickPunch", true);
+                }
+                else {
+                    EnemyAnimator.SetBool("Run", false);
+                    EnemyAnimator.SetBool("KickPunch", false);
+                }
+            }
+        }
+
+        else if (Health <= 0 && !IsHit && !Death)
+        {
+
+
+            IsHit = false;
+            once = true;
+            Death = true;
+            agent.enabled = false;
+            EnemyAnimator.SetBool("Run", false);
+            EnemyAnimator.SetBool("KickPunch", false);
+            DeathSoundpPlay();
+            EnemyRigdbody.useGravity = true;
+            GetComponent<CapsuleCollider>().direction = 0;
+            GetComponent<CapsuleCollider>().center = new Vector3(0, 1.38f, 0);
+            GetComponent<CapsuleCollider>().height = 0.8f;
+            EnemyAnimator.SetTrigger("Death");
+            GetComponent<bl_MiniMapItem>().HideItem();
+            GetComponent<EnemyAI>().enabled = false;
+            Destroy(gameObject, 5f);
+            GameplayScript.TotalEnemy = GameplayScript.TotalEnemy - 1; 
+            Instantiate(Money, new Vector3(transform.position.x+2,transform.position.y+1,transform.position.z),transform.rotation);
+   
+
+        }
+
+    }
+     
+
+    public void gotHit()
+    {
+        if (Health > 0)
+        {
+
+            IsHit = true;
+            once = true;
+            if (audiocheck)
+            {
+                HitAudioSource.PlayOneShot(HitSound);
+                audiocheck = false;
+            }
+
+            Invoke("HitSoundPlay", 2);
+        }
+    }
+
+    public void HitSoundPlay()
+    {
+        if (Male)
+        {
+            audiocheck = true;
+            HitAudioSource.PlayOneShot(HitSound);
+        }
+        else
+        {
+            HitAudioSource.PlayOneShot(HitSoundF);
+        }
+    }
+    public void DeathSoundpPlay()
+    {
+        if (Male)
+        {
+            audiocheck = true;
+            HitAudioSource.PlayOneShot(DeathSound);
+        }
+        else
+        {
+            HitAudioSource.PlayOneShot(DeathSoundF);
+        }
+    }
+
+    public void FncAttack(bool isOn)
+    {
+        AttackCollider[0].SetActive(isOn);
+        AttackCollider[1].SetActive(isOn);
+    }
+
+}
