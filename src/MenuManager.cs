@@ -195,6 +195,7 @@ public class MenuManager : MonoBehaviour {
         pnl = "LoadingPnl";
         AdsManager.Instance.ShowAdmobInterstitial();
         PlayerPrefs.SetInt("LevelNumber", a);
+        LevelNo = a;
         Application.LoadLevel(2);
         
     }

@@ -20,10 +20,18 @@ public class PlayerKickP : MonoBehaviour
     {
         if (Other.gameObject.tag == "Enemy" && MoveBehaviour.IsFightKick)
         {
-
+            if (Other.gameObject.GetComponent<EnemyAI>())
+            {
             Other.gameObject.GetComponent<EnemyAI>().gotHit();
             Other.gameObject.GetComponent<EnemyAI>().HitSoundPlay();
             Other.gameObject.GetComponent<EnemyAI>().Health -= 3;
+            }
+            else
+            {
+                Other.gameObject.GetComponent<PoliceMan>().gotHit();
+                Other.gameObject.GetComponent<PoliceMan>().HitSoundPlay();
+                Other.gameObject.GetComponent<PoliceMan>().Health -= 3;
+            }
             Instantiate(PunchParticle, transform.position, transform.rotation);
 
 
