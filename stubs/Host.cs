@@ -89,11 +89,7 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours<MonoBehaviour> ())
-				if (b.awoken && !b.started && Running (b)) {
-					b.started = true;
-					Call (b, "Start", null);
-				}
+			StartPending (Behaviours<MonoBehaviour> ());
 			foreach (MonoBehaviour b in Behaviours<MonoBehaviour> ())
 				if (b.started && Running (b))
 					Call (b, "Update", null);
@@ -118,8 +114,19 @@ namespace UnityEngine
 		public static void Touch (GameObject a, GameObject b) { Contact (a, b, "OnTriggerEnter"); }
 		public static void Leave (GameObject a, GameObject b) { Contact (a, b, "OnTriggerExit"); }
 
+		static void StartPending (IEnumerable<MonoBehaviour> scripts)
+		{
+			foreach (MonoBehaviour b in scripts)
+				if (b.awoken && !b.started && Running (b)) {
+					b.started = true;
+					Call (b, "Start", null);
+				}
+		}
+
+		// Physics comes after the Start of what was just turned on, as in Unity.
 		static void Contact (GameObject a, GameObject b, string message)
 		{
+			StartPending (a.components.Concat (b.components).OfType<MonoBehaviour> ().ToList ());
 			Collider ca = a.GetComponent<Collider> (), cb = b.GetComponent<Collider> ();
 			foreach (MonoBehaviour s in a.components.OfType<MonoBehaviour> ().ToList ())
 				Call (s, message, cb);
