@@ -22,9 +22,9 @@ public class PlayerKickP : MonoBehaviour
         {
             if (Other.gameObject.GetComponent<EnemyAI>())
             {
-            Other.gameObject.GetComponent<EnemyAI>().gotHit();
-            Other.gameObject.GetComponent<EnemyAI>().HitSoundPlay();
-            Other.gameObject.GetComponent<EnemyAI>().Health -= 3;
+                Other.gameObject.GetComponent<EnemyAI>().gotHit();
+                Other.gameObject.GetComponent<EnemyAI>().HitSoundPlay();
+                Other.gameObject.GetComponent<EnemyAI>().Health -= 3;
             }
             else
             {
