@@ -205,7 +205,7 @@ public static class Scenes
 		Add<NavMeshAgent> (car).speed = 5f;
 		Add<MoveObjects> (car).points = new [] { Point ("CarPoint1", root, b + new Vector3 (-40f, 0f, 60f)), Point ("CarPoint2", root, b + new Vector3 (-60f, 0f, 60f)) };
 
-		GameObject walker = Touchable ("Walker", root, b + new Vector3 (40f, 0f, -40f));
+		GameObject walker = Touchable ("Walker", root, b + new Vector3 (40f, 0f, -38f));
 		Add<Animator> (walker);
 		Add<NavMeshAgent> (walker).speed = 1.5f;
 		Add<HumanAI> (walker).Points = new [] { Point ("WalkPoint1", root, b + new Vector3 (40f, 0f, -30f)), Point ("WalkPoint2", root, b + new Vector3 (40f, 0f, -40f)) };

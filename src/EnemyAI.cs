@@ -86,7 +86,7 @@ public class EnemyAI : MonoBehaviour {
 				EnemyAnimator.SetBool("Run", false);
 				EnemyAnimator.SetBool("KickPunch", false);
 				agent.speed = 0;
-			} else if (SqrMag > 1 && SqrMag < 150) {
+			} else if (SqrMag > 5 && SqrMag < 150) {
 				agent.speed = 5;
 
 				// The enemy chases only while the player's height lies inside 9–25, 29–32 or

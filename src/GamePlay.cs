@@ -476,10 +476,9 @@ public class GamePlay : MonoBehaviour {
 
 		Timer -= Time.deltaTime;
 
-		// For example, Timer 125.6 gives minutes floor(2.09) = 2 and seconds round(5.6) = 6, shown
-		// as " 02 : 06".
-		float finalMinutes = Mathf.Floor (Timer / 60);
-		float finalSeconds = Mathf.RoundToInt (Timer % 60);
+		// For example, Timer 125.6 rounds to 126 s, shown as " 02 : 06"; 179.6 shows " 03 : 00".
+		float finalMinutes = Mathf.Floor (Mathf.RoundToInt (Timer) / 60f);
+		float finalSeconds = Mathf.RoundToInt (Timer) % 60;
 		TimerText.text = " " + finalMinutes.ToString ("00") + " : " + finalSeconds.ToString ("00");
 
 
@@ -490,7 +489,7 @@ public class GamePlay : MonoBehaviour {
 		case "GamePnl":
 
 			// Resume sets the time scale to 0, and this case brings it back to 1 on the next
-			// Update.
+			// Update, once, so that a later panel's frozen time is kept.
 			Time.timeScale = 1f;
 		
 			GamePnl.gameObject.SetActive (true);
@@ -498,6 +497,7 @@ public class GamePlay : MonoBehaviour {
 			CompletePnl.gameObject.SetActive (false);
 			FailPnl.gameObject.SetActive (false);
 			PausePnl.gameObject.SetActive (false);
+			Pnl = null;
 			break;
 
 		case "LoadingPnl":

@@ -17,7 +17,7 @@ public class HumanAI : MonoBehaviour
 
     void Update()
     {
-        if (agent.remainingDistance < 0.7f)
+        if (!agent.pathPending && agent.remainingDistance < 0.7f)
         {
             NextPoint();
         }

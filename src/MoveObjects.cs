@@ -32,7 +32,7 @@ public class MoveObjects : MonoBehaviour
 
     void Update()
     {
-        if (agent.remainingDistance < 0.5f)
+        if (agent.enabled && !agent.pathPending && agent.remainingDistance < 0.5f)
             GotoNextPoint();
 
          
@@ -62,6 +62,7 @@ public class MoveObjects : MonoBehaviour
                 transform.GetChild(i).GetComponent<wheelRotate>().enabled = true;
 
             }
+            wheelRotateScript.enabled = true;
             agent.enabled = true;
         }
     }

@@ -65,10 +65,10 @@ public class PoliceMan : MonoBehaviour
             {
                
                 EnemyAnimator.SetBool("Run", false);
-                EnemyAnimator.SetBool("KickPunch", true);
+                EnemyAnimator.SetBool("KickPunch", false);
                 agent.speed = 0;
             }
-            else if (sqrMag > 0.6f && sqrMag < 50)
+            else if (sqrMag > 5 && sqrMag < 50)
             {
                 agent.speed = 5;
                 if (!IsHit &&

@@ -21,6 +21,8 @@ public class Rings : MonoBehaviour
     }
     void OnTriggerEnter(Collider other)
     {
+        if (other.gameObject.tag != "Player")
+            return;
         if (other.gameObject.tag == "Player" && PSbool)
         {
             GamePlay.Score = GamePlay.Score + 30;

@@ -353,18 +353,27 @@ namespace UnityEngine.AI
 	// Walks straight toward its destination at speed while enabled.
 	public class NavMeshAgent : Behaviour
 	{
-		public Vector3 destination;
+		Vector3 requested;
+		Vector3? path;
 		public float speed = 3.5f;
 		public bool autoBraking = true;
+		public bool pathPending;
 
-		public float remainingDistance { get { return (destination - transform.position).magnitude; } }
+		// A new destination's path is computed on the agent's next step; until then the distance
+		// left is that of the old path, or 0 with none.
+		public Vector3 destination { get { return requested; } set { requested = value; pathPending = true; } }
+		public float remainingDistance { get { return path.HasValue ? (path.Value - transform.position).magnitude : 0f; } }
 		public bool SetDestination (Vector3 target) { destination = target; return true; }
 
 		internal override void Tick ()
 		{
+			if (pathPending) {
+				path = requested;
+				pathPending = false;
+			}
 			float left = remainingDistance, step = speed * Time.deltaTime;
 			if (left > 0f && step > 0f)
-				transform.position = transform.position + (destination - transform.position) * Math.Min (1f, step / left);
+				transform.position = transform.position + (path.Value - transform.position) * Math.Min (1f, step / left);
 		}
 	}
 }

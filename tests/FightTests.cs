@@ -63,6 +63,13 @@ public class FightTests
 		Assert.False (Play.Get<Animator> ("Enemy2").GetBool ("Run"));
 		Assert.Equal (0f, Play.Get<NavMeshAgent> ("Enemy2").speed);
 
+		// Within attack range they stop and attack rather than run on.
+		GameObject.Find ("Enemy1").transform.position = player.position + new Vector3 (0f, 0f, 1.5f);
+		GameObject.Find ("PoliceMan").transform.position = player.position + new Vector3 (1.2f, 0f, 0f);
+		Play.Run ("wait 0.03");
+		Assert.True (Play.Get<Animator> ("Enemy1").GetBool ("KickPunch") && Play.Get<Animator> ("PoliceMan").GetBool ("KickPunch"));
+		Assert.Equal (0f, Play.Get<NavMeshAgent> ("PoliceMan").speed);
+
 		// Below the heights they chase at, they stand.
 		player.position = new Vector3 (200f, 5f, 0f);
 		Play.Run ("wait 0.1");

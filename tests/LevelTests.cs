@@ -87,8 +87,12 @@ public class LevelTests
 		Assert.Equal (1, Play.Pref ("level2"));
 
 		// An even level not yet rated asks for a rating first; RateNo leaves it unrated.
-		Play.Run ("send GamePlay Next", "wait 0.1", "send MenuManager playlevel 2", "wait 0.1", "touch Player Ring1", "touch Player Ring2", "touch Player Point1", "wait 3.5");
+		// A pause and resume before it does not let time run behind the panel.
+		Play.Run ("send GamePlay Next", "wait 0.1", "send MenuManager playlevel 2", "wait 0.1", "send GamePlay pause", "send GamePlay Resume", "wait 0.1", "touch Player Ring1", "touch Player Ring2", "touch Player Point1", "wait 3.5");
 		Assert.True (Play.Shown ("RatePnl") && !Play.Shown ("CompletePnl"));
+		float timer = GamePlay.manager.Timer;
+		Play.Run ("wait 1");
+		Assert.Equal (timer, GamePlay.manager.Timer);
 		Play.Run ("send GamePlay RateNo", "wait 0.1");
 		Assert.True (Play.Shown ("CompletePnl"));
 		Assert.Equal (0, Play.Pref ("RateUs"));

@@ -19,7 +19,9 @@ public class WorldTests
 		Assert.False (Play.Shown ("Boss"));
 
 		Play.Level (4, 1);
-		Play.Run ("touch Enemy2 Point2", "touch Player Ring1", "touch Player Ring2", "wait 0.1");
+		Play.Run ("touch Enemy2 Point2", "touch Enemy1 Ring1", "wait 0.1");
+		Assert.True (Play.Shown ("Point2") && Play.Shown ("Ring1"));
+		Play.Run ("touch Player Ring1", "touch Player Ring2", "wait 0.1");
 		Assert.Equal (60, GamePlay.Score);
 		Assert.True (Play.Shown ("Boss") && Play.Shown ("InGameDes"));
 		Assert.False (Play.Shown ("FinalPoint"));
@@ -74,6 +76,9 @@ public class WorldTests
 		Play.Level (1, 1);
 		Transform car = GameObject.Find ("Car").transform, wheel = GameObject.Find ("Wheel1").transform;
 		float z = car.position.z;
+		// Each heads for its first point while the path there is still being computed.
+		Assert.Equal (GameObject.Find ("CarPoint1").transform.position, Play.Get<NavMeshAgent> ("Car").destination);
+		Assert.Equal (GameObject.Find ("WalkPoint1").transform.position, Play.Get<NavMeshAgent> ("Walker").destination);
 		Play.Run ("wait 1");
 		Assert.InRange (car.position.z - z, 4.9f, 5.1f);
 		Assert.NotEqual (0f, wheel.rotation.eulerAngles.x);
