@@ -77,8 +77,7 @@ public class EnemyAI : MonoBehaviour {
 
 			agent.SetDestination(Player.position);
 
-			Vector3 FrwkVec = Player.position - transform.position;
-			SqrMag = FrwkVec.sqrMagnitude;
+			SqrMag = (Player.position - transform.position).sqrMagnitude;
 
 			// Distances are compared squared: 500 is about 22.4 units, 150 about 12.2, 5 about
 			// 2.2.

@@ -59,8 +59,7 @@ public class PoliceMan : MonoBehaviour
         if (Health > 0 && !Death)
         {
             agent.SetDestination(Player.position);
-            Vector3 vel = Player.position - transform.position;
-            float sqrMag = vel.sqrMagnitude;
+            float sqrMag = (Player.position - transform.position).sqrMagnitude;
             if (sqrMag >= 500)
             {
                
