@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Hospital : MonoBehaviour
 {
-    private bool ScoreBoolt;
+    private bool ScoreBool;
     
     private MoveBehaviour MoveBehaviourScript;
     private GameObject Player;
@@ -14,7 +14,7 @@ public class Hospital : MonoBehaviour
         GamePlay.manager.gameObject.GetComponent<Ralnetia.OffScreenIndicator>().AddIndicator(transform, 0);
 
         MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
-        ScoreBoolt = true;
+        ScoreBool = true;
         hospital.gameObject.SetActive(true);
 
     }
@@ -28,11 +28,11 @@ public class Hospital : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            if (ScoreBoolt)
+            if (ScoreBool)
             {
                 GamePlay.Score += 30;
             }
-            ScoreBoolt = false;
+            ScoreBool = false;
             MoveBehaviourScript.triggerSoundT();
             Enemy.gameObject.SetActive(true);
             DroDes.gameObject.SetActive(true);

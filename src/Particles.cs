@@ -6,12 +6,12 @@ public class Particles : MonoBehaviour
     MoveBehaviour MoveBehaviourScript;
     public GameObject InGameDes;
     public GameObject GreenPoint;
-    bool PSbool;
+    bool ScoreBool;
 
     void Start()
     {
         MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
-        PSbool = true;
+        ScoreBool = true;
     }
 
     // Update is called once per frame
@@ -23,11 +23,11 @@ public class Particles : MonoBehaviour
     {
         if (other.gameObject.tag != "Player")
             return;
-        if (other.gameObject.tag == "Player"&& PSbool)
+        if (other.gameObject.tag == "Player"&& ScoreBool)
         {
             GamePlay.Score = GamePlay.Score + 30;
         }
-        PSbool = false;
+        ScoreBool = false;
         GamePlay.manager.GetComponent<Ralnetia.OffScreenIndicator>().RemoveIndicator(transform);
         Destroy(gameObject, 0f);
         MoveBehaviourScript.triggerSoundT();

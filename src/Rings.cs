@@ -5,13 +5,13 @@ public class Rings : MonoBehaviour
     MoveBehaviour MoveBehaviourScript;
     public GameObject InGameDes;
     public GameObject Enemy;
-    bool PSbool;
+    bool ScoreBool;
     // Use this for initialization
     void Start()
     {
         MoveBehaviourScript = FindObjectOfType<MoveBehaviour>();
 
-        PSbool = true;
+        ScoreBool = true;
     }
 
     // Update is called once per frame
@@ -23,7 +23,7 @@ public class Rings : MonoBehaviour
     {
         if (other.gameObject.tag != "Player")
             return;
-        if (other.gameObject.tag == "Player" && PSbool)
+        if (other.gameObject.tag == "Player" && ScoreBool)
         {
             GamePlay.Score = GamePlay.Score + 30;
         }
@@ -31,7 +31,7 @@ public class Rings : MonoBehaviour
         {
             GamePlay.manager.GetComponent<Ralnetia.OffScreenIndicator>().RemoveIndicator(gameObject.transform);
         }
-        PSbool = false;
+        ScoreBool = false;
         Destroy(gameObject, 0f);
         MoveBehaviourScript.triggerSoundT();
         gameObject.GetComponent<bl_MiniMapItem>().HideItem();
