@@ -23,7 +23,7 @@ public class Particles : MonoBehaviour
     {
         if (other.gameObject.tag != "Player")
             return;
-        if (other.gameObject.tag == "Player"&& ScoreBool)
+        if (ScoreBool)
         {
             GamePlay.Score = GamePlay.Score + 30;
         }
