@@ -189,13 +189,13 @@ public class MenuManager : MonoBehaviour {
     /// <summary>
     /// The chosen level is saved before build index 2 loads, so that scene can read "LevelNumber".
     /// </summary>
-    public void playlevel(int a)
+    public void playlevel(int levelNumber)
     {
         SoundAudioSource.PlayOneShot(ButtonSound);
         pnl = "LoadingPnl";
         AdsManager.Instance.ShowAdmobInterstitial();
-        PlayerPrefs.SetInt("LevelNumber", a);
-        LevelNo = a;
+        PlayerPrefs.SetInt("LevelNumber", levelNumber);
+        LevelNo = levelNumber;
         Application.LoadLevel(2);
         
     }
